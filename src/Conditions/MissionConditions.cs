@@ -660,10 +660,10 @@ namespace CoreSystem.Conditions
 							}
 							break;
 						case "ua52_0h":
-							// love must be at least 5. This case also checks the bare "s508" and
-							// "s603" and the neighbouring ua51_0. The read guard still stops
-							// ua52_0h from repeating.
-							if( checkSceneLog("s508") == true && checkSceneLog("s508_0") == true && heroineData.love >= 5 && checkSceneLog("s603") == false && checkSceneLog("ua51_0") == false) {
+							// love must be at least 5. As ua51_0, it needs s508_0 and closes with
+							// s603_0, and also once the neighbouring ua51_0 is read. The read
+							// guard still stops ua52_0h from repeating.
+							if( checkSceneLog("s508_0") == true && heroineData.love >= 5 && checkSceneLog("s603_0") == false && checkSceneLog("ua51_0") == false) {
 								return true;
 							}
 							break;
@@ -841,9 +841,7 @@ namespace CoreSystem.Conditions
 
 
 						case "uc01_0h":
-							// This condition requires uc01_0h to be both read and unread, so it
-							// can never return true. uc01_0h is never offered through this case.
-							if( checkSceneLog("uc01_0h") == true && checkSceneLog("uc01_0h") == false) {
+							if( checkSceneLog("s305_0") == true && checkSceneLog("uc01_0h") == false) {
 								return true;
 							}
 							break;
@@ -1056,9 +1054,7 @@ namespace CoreSystem.Conditions
 							}
 							break;
 						case "ud54_0h":
-							// This condition tests ud54_0h against itself as both read and unread,
-							// so it can never return true.
-							if( checkSceneLog("ud54_0h") == true && checkSceneLog("ud54_0h") == false) {
+							if( checkSceneLog("ud53_0") == true && checkSceneLog("ud54_0h") == false) {
 								return true;
 							}
 							break;
@@ -1355,9 +1351,7 @@ namespace CoreSystem.Conditions
 							break;
 
 						case "ug12_0":
-							// This gate checks uf11_0, a scene from the "f" chain, rather than
-							// ug11_0.
-							if( checkSceneLog("uf11_0") == true && checkSceneLog("ug12_0") == false) {
+							if( checkSceneLog("ug11_0") == true && checkSceneLog("ug12_0") == false) {
 								return true;
 							}
 							break;
@@ -1479,25 +1473,22 @@ namespace CoreSystem.Conditions
 							break;
 
 						case "uh54_0h":
-							// uh54_0h through uh57_0 reuse "uh53_0 not read" as their closing
-							// test. That test fails as soon as uh53_0 has been read, and each of
-							// these needs uh53_0 or a later scene first.
-							if( checkSceneLog("uh53_0") == true && checkSceneLog("s701_0") == true && checkSceneLog("s801_0") == false && checkSceneLog("uh53_0") == false) {
+							if( checkSceneLog("uh53_0") == true && checkSceneLog("s701_0") == true && checkSceneLog("s801_0") == false && checkSceneLog("uh54_0h") == false) {
 								return true;
 							}
 							break;
 						case "uh55_0h":
-							if( checkSceneLog("uh54_0h") == true && checkSceneLog("s701_0") == true && checkSceneLog("s801_0") == false && checkSceneLog("uh53_0") == false) {
+							if( checkSceneLog("uh54_0h") == true && checkSceneLog("s701_0") == true && checkSceneLog("s801_0") == false && checkSceneLog("uh55_0h") == false) {
 								return true;
 							}
 							break;
 						case "uh56_0":
-							if( checkSceneLog("uh55_0h") == true && checkSceneLog("s801_2") == true && checkSceneLog("s802_0") == false && checkSceneLog("uh53_0") == false) {
+							if( checkSceneLog("uh55_0h") == true && checkSceneLog("s801_2") == true && checkSceneLog("s802_0") == false && checkSceneLog("uh56_0") == false) {
 								return true;
 							}
 							break;
 						case "uh57_0":
-							if( checkSceneLog("uh56_0") == true && checkSceneLog("s803_3") == true && checkSceneLog("s804_0") == false && checkSceneLog("uh53_0") == false) {
+							if( checkSceneLog("uh56_0") == true && checkSceneLog("s803_3") == true && checkSceneLog("s804_0") == false && checkSceneLog("uh57_0") == false) {
 								return true;
 							}
 							break;
@@ -1566,9 +1557,8 @@ namespace CoreSystem.Conditions
 							}
 							break;
 						case "ui14_0hed":
-							// This gates on "s859_0end", a key that differs from the "s859_0ed"
-							// used by the other ending cases. love must be at least 4.
-							if( checkSceneLog("ui13_0") == true && checkSceneLog("s859_0end") && heroineData.love >= 4 && checkSceneLog("ui14_0hed") == false && checkSceneLog("sendf") == false) {
+							// love must be at least 4.
+							if( checkSceneLog("ui13_0") == true && checkSceneLog("s859_0ed") && heroineData.love >= 4 && checkSceneLog("ui14_0hed") == false && checkSceneLog("sendf") == false) {
 								return true;
 							}
 

@@ -327,7 +327,7 @@ namespace CoreSystem.RootManager
                     this.SetScenarioSelectable("b", false);
                     break;
                 case "s203_1":
-                    if (UserDataSet.Save.heroineData[24].lockMode == false)
+                    if (UserDataSet.Save.heroineData[23].lockMode == false)
                     {
                         AddSlgUnit("y2");
                         InformationCutinControl.QueueInfo(0, "シャーロットが加入しました。,3,unitresource@bfs1052,effectaudio/ads01_comedy-sound_07", "cut2");
@@ -341,7 +341,7 @@ namespace CoreSystem.RootManager
                         InformationCutinControl.QueueInfo(0, "オルトリーファが加入しました。,3,unitresource@bfs1006,effectaudio/ads01_comedy-sound_07", "cut2");
                     }
                     SetScenarioSelectable("b", true);
-                    UserDataSet.Save.heroineData[0].joinedAdv = true;
+                    UserDataSet.Save.heroineData[1].joinedAdv = true;
                     break;
                 case "s205_2":
                     if (UserDataSet.Save.heroineData[5].lockMode == false)
@@ -1988,10 +1988,9 @@ namespace CoreSystem.RootManager
         public void SetSpawnChaos(string advId, bool chaosFlg)
         {
             var spawnHd = this._userData.heroineData.GetHeroine(false).Find(x => x.SetStatusData(0).advId == advId);
-            // The chaosFlg parameter is not used; chaos is always set to true.
             if (spawnHd != null)
             {
-                spawnHd.spawns.chaos = true;
+                spawnHd.spawns.chaos = chaosFlg;
             }
         }
 
