@@ -45,9 +45,11 @@ namespace Game.Tests
             Play.NewGame();
             Call("AddSlgUnit", "a");
             Play.Save.divisions[1].member.AddRange(new[] { Play.Unit("b").index, Play.Unit("a").index });
+            Play.Unit("b").division = 1;
             FunctionSet.Instance.division.RepairDivs();
             Assert.Equal(new[] { Play.Unit("a").index }, Play.Save.divisions[1].member);
             Assert.Equal(1, Play.Unit("a").division);
+            Assert.Equal(-1, Play.Unit("b").division);
 
             Call("AddSlgUnit", "a1");
             Assert.Equal(new[] { Play.Unit("a1").index }, Play.Save.divisions[1].member);

@@ -22,10 +22,12 @@ namespace CoreSystem
             }
         }
 
-        // Drops from every division the units no longer on the roster (release other than 0 or 1).
+        // Drops from every division the units no longer on the roster (release other than 0 or 1),
+        // sets each member's division, and gives every unit that no division lists NONINDEX.
         public void RepairDivs()
         {
             var save = UserDataSet.Save;
+            save.unitData.player.ForEach(x => x.division = DataSetDef.NONINDEX);
             for (int i = 0; i < save.divisions.Count; i++)
             {
                 var member = save.divisions[i].member;
