@@ -148,6 +148,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ReadingOneBranchClosesTheOther()
+        {
+            OpenCharacterScenes();
+            Play.Read("ud07_0");
+            Assert.True(Offered("ud11_0"));
+            Play.Read("ud51_0");
+            Assert.False(Offered("ud11_0"));
+        }
+
+        [Fact]
         public void SceneOfTheSecondHalfClosesWithItsChapterScene()
         {
             OpenCharacterScenes();

@@ -1007,7 +1007,7 @@ namespace CoreSystem.Conditions
 							}
 							break;
 						case "ud11_0":
-							if( checkSceneLog("ud07_0") == true && checkSceneLog("ud11_0") == false) {
+							if( checkSceneLog("ud07_0") == true && checkSceneLog("ud51_0") == false && checkSceneLog("ud11_0") == false) {
 								return true;
 							}
 							break;
@@ -2478,9 +2478,7 @@ namespace CoreSystem.Conditions
 							break;
 
 						case "zd12h":
-							// This closing test checks zc12h, not zd12h. The top read guard still
-							// stops zd12h from repeating.
-							if( checkSceneLog("xd54_0") && checkSceneLog("s0755_2") && checkSceneLog("zc12h") == false && checkSceneLog("sendf") == false) {
+							if( checkSceneLog("xd54_0") && checkSceneLog("s0755_2") && checkSceneLog("zd12h") == false && checkSceneLog("sendf") == false) {
 								return true;
 							}
 							break;
