@@ -1633,8 +1633,6 @@ namespace CoreSystem.RootManager
             }
             else if (type == "u" || type == "z" || type == "t")
             {
-                // This reads the same first character as type.
-                var type2 = nodeName.Substring(0, 1);
                 // For "u", "z" and "t" nodes, the second character is the advId of the heroine the
                 // scene belongs to. Example: "ua52_1" belongs to advId "a".
                 var unitId = nodeName.Substring(1, 1);
@@ -1643,11 +1641,11 @@ namespace CoreSystem.RootManager
                 {
                     // "u" and "t" scenes update the heroine's last scenario, and "z" scenes update
                     // her last spawn scenario.
-                    if (type2 == "u" || type2 == "t")
+                    if (type == "u" || type == "t")
                     {
                         hd.lastScenario = nodeName;
                     }
-                    else if (type2 == "z")
+                    else if (type == "z")
                     {
                         hd.lastSpawnScenario = nodeName;
                     }
@@ -1707,10 +1705,9 @@ namespace CoreSystem.RootManager
                         hd.status = addUnitHds.exchange.IndexOf(addUnitHds.index);
                     }
 
-                    var exchangeTargetUd = new UnitData();
                     foreach (var shinHds in sameOriginHdsList)
                     {
-                        exchangeTargetUd = this._userData.unitData.player.Find(x => x.id == shinHds.unitId);
+                        var exchangeTargetUd = this._userData.unitData.player.Find(x => x.id == shinHds.unitId);
                         if (exchangeTargetUd != null)
                         {
                             if (exchangeTargetUd.release != -1 && exchangeTargetUd.release != 2)
@@ -1743,10 +1740,9 @@ namespace CoreSystem.RootManager
                     var sameShinOriginHdsList = hds.FindAll(x => x.origin == shinOriginHds.origin);
                     if (0 < sameShinOriginHdsList.Count)
                     {
-                        var shinUd = new UnitData();
                         foreach (var shinHds in sameShinOriginHdsList)
                         {
-                            shinUd = this._userData.unitData.player.Find(x => x.unitDatas.id == shinHds.unitId);
+                            var shinUd = this._userData.unitData.player.Find(x => x.unitDatas.id == shinHds.unitId);
                             if (shinUd != null)
                             {
                                 exp = shinUd.levelData.exp;
@@ -1807,10 +1803,9 @@ namespace CoreSystem.RootManager
                         hd.status = addUnitHds.exchange.IndexOf(addUnitHds.index);
                     }
 
-                    var exchangeTargetUd = new UnitData();
                     foreach (var shinHds in sameOriginHdsList)
                     {
-                        exchangeTargetUd = this._userData.unitData.player.Find(x => x.id == shinHds.unitId);
+                        var exchangeTargetUd = this._userData.unitData.player.Find(x => x.id == shinHds.unitId);
                         if (exchangeTargetUd != null)
                         {
                             if (exchangeTargetUd.release != -1 && exchangeTargetUd.release != 2)
@@ -1833,10 +1828,9 @@ namespace CoreSystem.RootManager
                     var sameShinOriginHdsList = hds.FindAll(x => x.origin == shinOriginHds.origin);
                     if (0 < sameShinOriginHdsList.Count)
                     {
-                        var shinUd = new UnitData();
                         foreach (var shinHds in sameShinOriginHdsList)
                         {
-                            shinUd = this._userData.unitData.player.Find(x => x.unitDatas.id == shinHds.unitId);
+                            var shinUd = this._userData.unitData.player.Find(x => x.unitDatas.id == shinHds.unitId);
                             if (shinUd != null)
                             {
                                 exp = shinUd.levelData.exp;
@@ -2173,8 +2167,7 @@ namespace CoreSystem.RootManager
             // Each chapter has its own autosave slot. Example: chapter 3 saves to slot 103 with
             // thumbnail autosaveimage_103.jpg.
             int slot = 100 + _userData.gameData.chapter;
-            var no = slot.ToString();
-            var im = "thumsave/autosaveimage_" + no + ".jpg";
+            var im = "thumsave/autosaveimage_" + slot + ".jpg";
             GameDatas.Instance.SaveUserDatasCall(slot, im);
             return 0;
         }
@@ -2193,83 +2186,67 @@ namespace CoreSystem.RootManager
             // check.
             if (adv == "s201_0" && !checkSceneLog("s300") && !checkSceneLog("s400"))
             {
-                int slot = 102;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_102.jpg");
+                GameDatas.Instance.SaveUserDatasCall(102, "thumsave/autosaveimage_102.jpg");
             }
             if (adv == "s201_0" && !checkSceneLog("s300") && checkSceneLog("s400"))
             {
-                int slot = 103;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_102_3.jpg");
+                GameDatas.Instance.SaveUserDatasCall(103, "thumsave/autosaveimage_102_3.jpg");
             }
             if (adv == "s201_0" && checkSceneLog("s300") && !checkSceneLog("s400"))
             {
-                int slot = 103;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_102_3.jpg");
+                GameDatas.Instance.SaveUserDatasCall(103, "thumsave/autosaveimage_102_3.jpg");
             }
             if (adv == "s201_0" && checkSceneLog("s300") && checkSceneLog("s400"))
             {
-                int slot = 104;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_102_4.jpg");
+                GameDatas.Instance.SaveUserDatasCall(104, "thumsave/autosaveimage_102_4.jpg");
             }
             if (adv == "s301_0" && !checkSceneLog("s200") && !checkSceneLog("s400"))
             {
-                int slot = 102;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_103.jpg");
+                GameDatas.Instance.SaveUserDatasCall(102, "thumsave/autosaveimage_103.jpg");
             }
             if (adv == "s301_0" && !checkSceneLog("s200") && checkSceneLog("s400"))
             {
-                int slot = 103;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_103-3.jpg");
+                GameDatas.Instance.SaveUserDatasCall(103, "thumsave/autosaveimage_103-3.jpg");
             }
             if (adv == "s301_0" && checkSceneLog("s200") && !checkSceneLog("s400"))
             {
-                int slot = 103;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_103-3.jpg");
+                GameDatas.Instance.SaveUserDatasCall(103, "thumsave/autosaveimage_103-3.jpg");
             }
             if (adv == "s301_0" && checkSceneLog("s200") && checkSceneLog("s400"))
             {
-                int slot = 104;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_103-4.jpg");
+                GameDatas.Instance.SaveUserDatasCall(104, "thumsave/autosaveimage_103-4.jpg");
             }
             if (adv == "s401_0" && !checkSceneLog("s200") && !checkSceneLog("s300"))
             {
-                int slot = 102;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_104.jpg");
+                GameDatas.Instance.SaveUserDatasCall(102, "thumsave/autosaveimage_104.jpg");
             }
             if (adv == "s401_0" && !checkSceneLog("s200") && checkSceneLog("s300"))
             {
-                int slot = 103;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_104-3.jpg");
+                GameDatas.Instance.SaveUserDatasCall(103, "thumsave/autosaveimage_104-3.jpg");
             }
             if (adv == "s401_0" && checkSceneLog("s200") && !checkSceneLog("s300"))
             {
-                int slot = 103;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_104-3.jpg");
+                GameDatas.Instance.SaveUserDatasCall(103, "thumsave/autosaveimage_104-3.jpg");
             }
             if (adv == "s401_0" && checkSceneLog("s200") && checkSceneLog("s300"))
             {
-                int slot = 104;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_104-4.jpg");
+                GameDatas.Instance.SaveUserDatasCall(104, "thumsave/autosaveimage_104-4.jpg");
             }
             if (adv == "s701_0")
             {
-                int slot = 107;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_107.jpg");
+                GameDatas.Instance.SaveUserDatasCall(107, "thumsave/autosaveimage_107.jpg");
             }
             if (adv == "s751_0")
             {
-                int slot = 107;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_107-c.jpg");
+                GameDatas.Instance.SaveUserDatasCall(107, "thumsave/autosaveimage_107-c.jpg");
             }
             if (adv == "s801_0")
             {
-                int slot = 107;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_108.jpg");
+                GameDatas.Instance.SaveUserDatasCall(107, "thumsave/autosaveimage_108.jpg");
             }
             if (adv == "s851_0")
             {
-                int slot = 107;
-                GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_108-c.jpg");
+                GameDatas.Instance.SaveUserDatasCall(107, "thumsave/autosaveimage_108-c.jpg");
             }
 
             return 0;
@@ -2280,8 +2257,7 @@ namespace CoreSystem.RootManager
             {
                 return 0;
             }
-            int slot = 108;
-            GameDatas.Instance.SaveUserDatasCall(slot, "thumsave/autosaveimage_108.jpg");
+            GameDatas.Instance.SaveUserDatasCall(108, "thumsave/autosaveimage_108.jpg");
             return 0;
         }
         public int EventAutoSave()
@@ -2290,8 +2266,7 @@ namespace CoreSystem.RootManager
             {
                 return 0;
             }
-            var im = "thumsave/autosaveimage_109.jpg";
-            GameDatas.Instance.SaveUserDatasCall(109, im);
+            GameDatas.Instance.SaveUserDatasCall(109, "thumsave/autosaveimage_109.jpg");
             return 0;
         }
 
@@ -2301,8 +2276,7 @@ namespace CoreSystem.RootManager
             {
                 return 0;
             }
-            var im = "thumsave/autosaveimage_110.jpg";
-            GameDatas.Instance.SaveUserDatasCall(110, im);
+            GameDatas.Instance.SaveUserDatasCall(110, "thumsave/autosaveimage_110.jpg");
             return 0;
         }
 
