@@ -30,7 +30,7 @@ namespace CoreSystem.Conditions
 			// MissionDataSet. A null id makes adv null, and the next line then throws.
 			DataSet.MissionDataSet adv = ( DataSet.MissionDataSet )id;
 
-			string what = adv.ident; //ID
+			string ident = adv.ident;
 
 			// デバッグ
 			foreach( var t in new string[]{"oDebug" } ) {
@@ -43,8 +43,8 @@ namespace CoreSystem.Conditions
 			// Entries with an ident shorter than two characters, or with no display, are rejected
 			// first. This check must stay ahead of adv.display[0] and adv.display[1], which would
 			// otherwise throw on an empty string.
-			if( what == null ||
-			    what.Length < 2 ||
+			if( ident == null ||
+			    ident.Length < 2 ||
 			    adv.display == null || adv.display.Length == 0
 			)
 				return false;
@@ -368,8 +368,7 @@ namespace CoreSystem.Conditions
 
 					// If openScenario is set, that scene must already have been read. An empty
 					// openScenario imposes no requirement.
-					string checkScenario = adv.openScenario;
-					if (0 < adv.openScenario.Length && checkSceneLog(checkScenario) == false)
+					if (0 < adv.openScenario.Length && checkSceneLog(adv.openScenario) == false)
 					{
 						return false;
 					}

@@ -1482,7 +1482,7 @@ namespace CoreSystem.RootManager
             _Flg["openIndeviScenario"] = false;
         }
 
-        public void flagUnit(int advindex, int fn)
+        public void flagUnit(int advindex, int form)
         {
             switch (advindex)
             {
@@ -1498,15 +1498,15 @@ namespace CoreSystem.RootManager
                 case 9:
                 case 11:
 
-                    // Forms are tracked as a sum: fn 1 and fn 2 add up to 3, meaning both forms
+                    // Forms are tracked as a sum: form 1 and form 2 add up to 3, meaning both forms
                     // are unlocked. Asking for the form already held, or anything once the sum is
                     // 3, returns early so the value never goes past 3. Example: lockModeInt 1 plus
-                    // fn 2 gives 3; a second call with fn 2 changes nothing.
-                    if (UserDataSet.Save.heroineData[advindex].lockModeInt == fn || UserDataSet.Save.heroineData[advindex].lockModeInt == 3)
+                    // form 2 gives 3; a second call with form 2 changes nothing.
+                    if (UserDataSet.Save.heroineData[advindex].lockModeInt == form || UserDataSet.Save.heroineData[advindex].lockModeInt == 3)
                     {
                         return;
                     }
-                    UserDataSet.Save.heroineData[advindex].lockModeInt = UserDataSet.Save.heroineData[advindex].lockModeInt + fn;
+                    UserDataSet.Save.heroineData[advindex].lockModeInt = UserDataSet.Save.heroineData[advindex].lockModeInt + form;
                     break;
                 case 12:
                 case 13:
@@ -1518,7 +1518,7 @@ namespace CoreSystem.RootManager
                 case 24:
                 case 25:
                     // For these indices there is only one state, so the value is forced to 1 and
-                    // fn is ignored.
+                    // form is ignored.
                     if (UserDataSet.Save.heroineData[advindex].lockModeInt != 1)
                     {
                         UserDataSet.Save.heroineData[advindex].lockModeInt = 1;
@@ -1555,11 +1555,11 @@ namespace CoreSystem.RootManager
             var sePatternList = new string[] { "", ",effectaudio/ads01_comedy-sound_07", ",effectaudio/ads02_human_motion_01" };
             // Display time grows by one unit for every 30 characters. Example: a 65-character
             // message gives 3 + 2 = 5.
-            var se = (3 + word.Length / 30);
+            var displayTime = 3 + word.Length / 30;
             // A ";" in the text becomes a line break. This is done after the length is measured,
             // so replaced characters still count toward the time.
             word = word.Replace(";", "\n");
-            InformationCutinControl.QueueInfo(0, word + "," + se + sePatternList[sePattern], "cut2");
+            InformationCutinControl.QueueInfo(0, word + "," + displayTime + sePatternList[sePattern], "cut2");
         }
 
         private void SetHowtoQueueInfo(int id, string bg, string icon, string name, string word, string type)
